@@ -146,7 +146,7 @@ public class ControladorLiga : MonoBehaviour
                 c.GetComponent<Text>().text = DB.getCoins().ToString();
             }
 
-            GameObject.Find("Text_extraMatch").GetComponent<Text>().text = "" + 500 * DB.getPartidosExtraJugados();
+            GameObject.Find("Text_extraMatch").GetComponent<Text>().text = "" + 200 * DB.getPartidosExtraJugados();
 
           }
 
