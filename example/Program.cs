@@ -15,10 +15,11 @@ string linea;
 while ((linea = Console.ReadLine()) != null)
 {
     linea = linea.Trim();
+    string[] tap = linea.Split('.');
     if (linea.StartsWith("scene "))
         SceneManager.LoadScene(linea.Substring(6));
-    else if (linea.Split('.').Length == 2)
-        Engine.Tap(linea.Split('.')[0], linea.Split('.')[1]);
+    else if (tap.Length == 2)
+        Engine.Tap(tap[0], tap[1]);
     else
         Console.WriteLine("Type a tap as Type.method, or scene NAME.");
     // A scene loaded at the end of a frame runs its first frame before the screen shows it.
@@ -40,10 +41,12 @@ static void Mostrar(Transform objeto, int nivel)
 {
     GameObject go = objeto.gameObject;
     string linea = new string(' ', nivel * 2) + go.name + (go.tag == "Untagged" ? "" : " [" + go.tag + "]");
-    if (go.GetComponent<Text>() != null)
-        linea += " \"" + go.GetComponent<Text>().text + "\"";
-    if (go.GetComponent<TextMesh>() != null)
-        linea += " \"" + go.GetComponent<TextMesh>().text + "\"";
+    Text texto = go.GetComponent<Text>();
+    if (texto != null)
+        linea += " \"" + texto.text + "\"";
+    TextMesh malla = go.GetComponent<TextMesh>();
+    if (malla != null)
+        linea += " \"" + malla.text + "\"";
     Image imagen = go.GetComponent<Image>();
     if (imagen != null)
         linea += " <" + imagen.sprite?.name + "> " + imagen.color + " alpha " + imagen.alpha;

@@ -33,7 +33,7 @@ namespace UnityEngine
             pendingScene = null;
             scene = name;
             builders[name]();
-            Awake(objects.ToList());
+            Awake(objects);
         }
 
         /// <summary>
