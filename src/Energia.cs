@@ -27,8 +27,8 @@ public class Energia : MonoBehaviour {
         // Re-read every physics step so a date changed through DB shows at once.
         FechaBarrasEnergia = DateTime.Parse(DB.getFechaBarrasEnergia());
         DateTime FechaActual = System.DateTime.Now;
-        // Positive while the date is ahead. With 40 minutes left, Hours is 0 and Minutes 40, so
-        // three bars are lit.
+        // Positive while the date is ahead. With 40 minutes left, TotalHours is under 1 and Minutes 40, so
+        // three bars are lit. A day or more left falls to the last branch.
         TimeSpan diferencia = FechaBarrasEnergia.Subtract(FechaActual);
         // Fields are not zero-padded, so 5 minutes 3 seconds shows "0:5:3".
         GameObject.Find("Text_tiempoSiguienteBarra").GetComponent<Text>().text = diferencia.Hours + ":" + diferencia.Minutes + ":" + diferencia.Seconds;
@@ -44,7 +44,7 @@ public class Energia : MonoBehaviour {
             barraEnergia[4].GetComponent<Image>().color = barraEncendida;
             barraEnergia[5].GetComponent<Image>().color = barraEncendida;
             GameObject.Find("Text_tiempoSiguienteBarra").GetComponent<Text>().text = string.Empty;
-        }else if(diferencia.Hours==0 && diferencia.Minutes<15)
+        }else if((int)diferencia.TotalHours==0 && diferencia.Minutes<15)
         {
             // Under 15 minutes left: five bars lit; the countdown is the time left.
             bloquearPartidas = false;
@@ -56,7 +56,7 @@ public class Energia : MonoBehaviour {
             barraEnergia[4].GetComponent<Image>().color = barraEncendida;
             barraEnergia[5].GetComponent<Image>().color = barraApagada;
             GameObject.Find("Text_tiempoSiguienteBarra").GetComponent<Text>().text = diferencia.Minutes + ":" + diferencia.Seconds;
-        }else if(diferencia.Hours==0 && diferencia.Minutes<30)
+        }else if((int)diferencia.TotalHours==0 && diferencia.Minutes<30)
         {
             bloquearPartidas = false;
             bloquearComprarEnergia = false;
@@ -68,7 +68,7 @@ public class Energia : MonoBehaviour {
             barraEnergia[5].GetComponent<Image>().color = barraApagada;
             // Shows time until the next bar. With 22:10 left this shows 7:10.
             GameObject.Find("Text_tiempoSiguienteBarra").GetComponent<Text>().text = (diferencia.Minutes-15)+ ":" + diferencia.Seconds;
-        }else if(diferencia.Hours==0 && diferencia.Minutes<45)
+        }else if((int)diferencia.TotalHours==0 && diferencia.Minutes<45)
         {
             bloquearPartidas = false;
             bloquearComprarEnergia = false;
@@ -79,7 +79,7 @@ public class Energia : MonoBehaviour {
             barraEnergia[4].GetComponent<Image>().color = barraApagada;
             barraEnergia[5].GetComponent<Image>().color = barraApagada;
             GameObject.Find("Text_tiempoSiguienteBarra").GetComponent<Text>().text = (diferencia.Minutes-30)+ ":" + diferencia.Seconds;
-        }else if(diferencia.Hours==0 && diferencia.Minutes<60)
+        }else if((int)diferencia.TotalHours==0 && diferencia.Minutes<60)
         {
             bloquearPartidas = false;
             bloquearComprarEnergia = false;
@@ -90,7 +90,7 @@ public class Energia : MonoBehaviour {
             barraEnergia[4].GetComponent<Image>().color = barraApagada;
             barraEnergia[5].GetComponent<Image>().color = barraApagada;
             GameObject.Find("Text_tiempoSiguienteBarra").GetComponent<Text>().text = (diferencia.Minutes-45)+ ":" + diferencia.Seconds;
-        }else if(diferencia.Hours==1 && diferencia.Minutes<15)
+        }else if((int)diferencia.TotalHours==1 && diferencia.Minutes<15)
         {
             // From 1:00 to 1:14 left: one bar lit. Raw minutes already give the wait, so 1:07 left
             // shows 7:xx.
@@ -103,7 +103,7 @@ public class Energia : MonoBehaviour {
             barraEnergia[4].GetComponent<Image>().color = barraApagada;
             barraEnergia[5].GetComponent<Image>().color = barraApagada;
             GameObject.Find("Text_tiempoSiguienteBarra").GetComponent<Text>().text = diferencia.Minutes+ ":" + diferencia.Seconds;
-        }else if(diferencia.Hours==1 && diferencia.Minutes<=30)
+        }else if((int)diferencia.TotalHours==1 && diferencia.Minutes<=30)
         {
             // From 1:15 to 1:30:59 left: no bars, and play is blocked. With 1:20 left this shows
             // 5:xx.

@@ -101,15 +101,16 @@ public class MenuTests : Juego
         Assert.StartsWith(espera, Texto("Text_tiempoSiguienteBarra"));
     }
 
-    [Fact]
-    public void EnergyMeterGivesBackBarsPastAnHourAndAHalf()
+    [Theory]
+    [InlineData(120, 90)]
+    [InlineData(24 * 60 + 10, 85)]
+    public void EnergyMeterGivesBackBarsPastAnHourAndAHalf(double minutos, int quedan)
     {
         Escena("Menu-c#");
-        Fecha("fechaBarrasEnergia", 120);
-        Engine.Frame();
-        Engine.Frame();
-        Engine.Frame();
-        Assert.InRange(MinutosHasta("fechaBarrasEnergia"), 89, 90);
+        Fecha("fechaBarrasEnergia", minutos);
+        for (int paso = 0; paso < 100; paso++)
+            Engine.Frame();
+        Assert.InRange(MinutosHasta("fechaBarrasEnergia"), quedan - 1, quedan);
         Assert.Equal((0, true), (BarrasEncendidas(), Energia.bloquearPartidas));
     }
 
