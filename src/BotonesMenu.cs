@@ -93,22 +93,19 @@ public class BotonesMenu : MonoBehaviour {
     {
         if (DB.miJugadorActual() != 100)
         {
-            if (DB.miJugadorActual() != 100)
+            if (Energia.bloquearPartidas != true)
             {
-                if (Energia.bloquearPartidas != true)
-                {
-                    GameObject.Find("Sonidos").GetComponent<sonidosLiga>().sonidoClick();
-                    PlayerPrefs.SetInt("GameMode", 0);
-                    PlayerPrefs.SetInt("IsTournament", 1);
-                    PlayerPrefs.SetInt("IsPenalty", 0);
-                    SceneManager.LoadScene("Config-c#");
-                }
-                else
-                {
-                    Destroy(GameObject.FindGameObjectWithTag("TiendaEnergia"));
-                    GameObject elem = Instantiate(tiendaEnergia, new Vector3(tiendaEnergia.transform.position.x, tiendaEnergia.transform.position.y, 0), Quaternion.identity);
-                    elem.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, false);
-                }
+                GameObject.Find("Sonidos").GetComponent<sonidosLiga>().sonidoClick();
+                PlayerPrefs.SetInt("GameMode", 0);
+                PlayerPrefs.SetInt("IsTournament", 1);
+                PlayerPrefs.SetInt("IsPenalty", 0);
+                SceneManager.LoadScene("Config-c#");
+            }
+            else
+            {
+                Destroy(GameObject.FindGameObjectWithTag("TiendaEnergia"));
+                GameObject elem = Instantiate(tiendaEnergia, new Vector3(tiendaEnergia.transform.position.x, tiendaEnergia.transform.position.y, 0), Quaternion.identity);
+                elem.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, false);
             }
         }
         else
