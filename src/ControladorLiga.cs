@@ -125,7 +125,7 @@ public class ControladorLiga : MonoBehaviour
                 if (DB.getDivisionActual() < 10)
                     GameObject.Find("Text_CoinsGanadas").GetComponent<Text>().text = (divisiones[DB.getDivisionActual() - 1, 3]/3).ToString();
                 else
-                    GameObject.Find("Text_CoinsGanadas").GetComponent<Text>().text = (0).ToString();
+                    GameObject.Find("Text_CoinsGanadas").GetComponent<Text>().text = "0";
 
             }
 
@@ -134,7 +134,7 @@ public class ControladorLiga : MonoBehaviour
             {
                 GameObject liga = Instantiate(ligaDescenso, new Vector3(ligaDescenso.transform.position.x, ligaDescenso.transform.position.y, 0), Quaternion.identity);
                 liga.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform, false);
-                GameObject.Find("Text_CoinsGanadas").GetComponent<Text>().text = (20).ToString();
+                GameObject.Find("Text_CoinsGanadas").GetComponent<Text>().text = "20";
 
             }
 
